@@ -48,6 +48,7 @@ public class Selectmanage : MonoBehaviour {
 				panel2.SetActive(false);
 				panelExit.SetActive(true);
 				panel1.SetActive(false);
+				isnative=false;
 			}
 			else
 			{
@@ -120,7 +121,7 @@ public class Selectmanage : MonoBehaviour {
 	{
 		panelExit.SetActive(false);
 		panel1.SetActive(true);
-
+		isnative=true;
 	}
 	public void sound_Button()
 	{
