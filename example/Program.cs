@@ -19,7 +19,7 @@ for (string line; (line = Console.ReadLine()) != null;)
 	else if (words[0] == "levelselect")
 		menu.levelselect(menu.ubtt[int.Parse(words[1]) - 1]);
 	else if (words[0] == "frames")
-		for (int frame = 0; frame < int.Parse(words[1]); frame++)
+		for (int frame = 0, frames = int.Parse(words[1]); frame < frames; frame++)
 		{
 			menu.SendMessage("Update");
 			tank.SendMessage("Update");
