@@ -12,6 +12,7 @@ public class MenuTests
 		Application.loadedLevelName = Application.openedURL = null;
 		Application.quitRequested = false;
 		GSSdk.Instance.shownSequence = -1;
+		GSSdk.Instance.bannerShowing = false;
 		var menu = Scene.Menu();
 		menu.SendMessage("Start");
 		return menu;
