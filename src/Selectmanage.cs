@@ -17,7 +17,7 @@ public class Selectmanage : MonoBehaviour {
 	public UISprite lock_img;
 	public UISprite show_img;
 	public GameObject loading_Obj;
-	bool isnative=true;
+	bool onMainPanel=true;
 
 	void Start ()
 	{
@@ -43,19 +43,19 @@ public class Selectmanage : MonoBehaviour {
 		{
 			// While the main panel shows, Escape opens the exit panel; from any other panel it
 			// returns to the main panel.
-			if(isnative)
+			if(onMainPanel)
 			{
 				panel2.SetActive(false);
 				panelExit.SetActive(true);
 				panel1.SetActive(false);
-				isnative=false;
+				onMainPanel=false;
 			}
 			else
 			{
 				panel2.SetActive(false);
 				panelExit.SetActive(false);
 				panel1.SetActive(true);
-				isnative=true;
+				onMainPanel=true;
 			}
 		}
 	}
@@ -86,11 +86,11 @@ public class Selectmanage : MonoBehaviour {
 	{
 		panel2.SetActive(false);
 		panel1.SetActive(true);
-		isnative=true;
+		onMainPanel=true;
 	}
 	public void Play_Button() {
 		GlobalScripts.Start_splash=false;
-		isnative=false;
+		onMainPanel=false;
 
 		GSSdk.Instance.ShowSequence(1);
 		panel1.SetActive(false);
@@ -110,7 +110,7 @@ public class Selectmanage : MonoBehaviour {
 		GSSdk.Instance.ShowSequence(5);
 		panelExit.SetActive(true);
 		panel1.SetActive(false);
-		isnative=false;
+		onMainPanel=false;
 
 	}
 	public void Really_Exit()
@@ -121,7 +121,7 @@ public class Selectmanage : MonoBehaviour {
 	{
 		panelExit.SetActive(false);
 		panel1.SetActive(true);
-		isnative=true;
+		onMainPanel=true;
 	}
 	public void sound_Button()
 	{
