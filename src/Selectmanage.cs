@@ -64,18 +64,17 @@ public class Selectmanage : MonoBehaviour {
 
 		
 		GSSdk.Instance.HideBanner();
-		int lvlCount=0;
 		// Button names must be plain level numbers, otherwise Convert.ToInt32 throws.
-		lvlCount=Convert.ToInt32(uibutton.name);
+		int level=Convert.ToInt32(uibutton.name);
 		
-		if(lvlCount !=1) {
+		if(level !=1) {
 			// Level 1 is always open; level n opens only once saved progress reaches n-1.
-			if(PlayerPrefs.GetInt("planebombing")<lvlCount-1) {
+			if(PlayerPrefs.GetInt("planebombing")<level-1) {
 				return;
 			}
 		}
 		// CurrLevelIndex is zero-based, so button "3" stores 2.
-		GlobalScripts.CurrLevelIndex=lvlCount-1;
+		GlobalScripts.CurrLevelIndex=level-1;
 		Level_Start();
 	}
 	#region "function"
